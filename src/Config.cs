@@ -21,9 +21,7 @@ namespace ZALRANEX.Config.ConfigInformation
         public static string GetSetting(string key)
         {
             // Returns an empty string when the key is absent or the file was missing at load.
-            string value = s_configs.GetValue(key);
-
-            return value;
+            return s_configs.GetValue(key);
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace ZALRANEX.Config.ConfigInformation
             xmlDoc.Load(filePath);
             // The root element must be named "settings"; another root makes this null and the loop
             // throws.
-            XmlElement settingsElements = (XmlElement)xmlDoc.SelectSingleNode("settings");
+            XmlNode settingsElements = xmlDoc.SelectSingleNode("settings");
             foreach (XmlNode node in settingsElements.ChildNodes)
             {
                 // Only comment nodes are skipped; whitespace is not kept by the default loader,

@@ -30,8 +30,7 @@ namespace ZALRANEX.Config.ConfigInformation
             {
                 // A non-numeric or out-of-range value throws instead of falling back; "30" gives
                 // 30, "3.5" throws.
-                int ReadTimeNum = int.Parse(strTime);
-                resultValue = ReadTimeNum;
+                resultValue = int.Parse(strTime);
             }
             return resultValue;
         }
