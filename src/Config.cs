@@ -39,7 +39,7 @@ namespace ZALRANEX.Config.ConfigInformation
         /// Built once by the static initializer from the program's start-up folder, so every static
         /// call shares this instance and the file is read at first use.
         /// </summary>
-        static Config s_configs = new Config(System.Windows.Forms.Application.StartupPath + "\\" + "ZalranexConfig\\Config.xml");
+        static Config s_configs = new Config(Application.StartupPath + "\\" + "ZalranexConfig\\Config.xml");
 
 
 

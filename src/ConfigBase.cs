@@ -89,8 +89,8 @@ namespace ZALRANEX.Config.ConfigInformation
             xmlDoc.Load(filePath);
             // The root element must be named "settings"; another root makes this null and the loop
             // throws.
-            XmlNode settingsElements = xmlDoc.SelectSingleNode("settings");
-            foreach (XmlNode node in settingsElements.ChildNodes)
+            XmlNode settingsElement = xmlDoc.SelectSingleNode("settings");
+            foreach (XmlNode node in settingsElement.ChildNodes)
             {
                 // Only comment nodes are skipped; whitespace is not kept by the default loader,
                 // but text or other nodes would still become entries.

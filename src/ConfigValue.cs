@@ -24,13 +24,13 @@ namespace ZALRANEX.Config.ConfigInformation
         public static int GetValueByInt(ConfigKey key, int defaultValue)
         {
             int resultValue = defaultValue;
-            string strTime = Config.GetSetting(key.ToString());
+            string strValue = Config.GetSetting(key.ToString());
             // A missing or empty value falls back to the default.
-            if (!string.IsNullOrEmpty(strTime))
+            if (!string.IsNullOrEmpty(strValue))
             {
                 // A non-numeric or out-of-range value throws instead of falling back; "30" gives
                 // 30, "3.5" throws.
-                resultValue = int.Parse(strTime);
+                resultValue = int.Parse(strValue);
             }
             return resultValue;
         }
